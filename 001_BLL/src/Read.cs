@@ -53,10 +53,9 @@ namespace BLL
         /// <returns>返回数据</returns>
         public List<string> GetData(string param1, string param2, string param3, out int  record)
         {
-            // Unlike the other methods, this builds a new SqlServer.Read on every call and skips
-            // the factory-made dal, so the connection string given to this object is not passed
-            // on.
-            return new SqlServer.Read().GetData(  param1,  param2,  param3, out  record);
+            // Unlike the other methods, this builds a new SqlServer.Read on every call, and passes
+            // on the connection string given to this object.
+            return new SqlServer.Read() { ConnStr = dal.ConnStr }.GetData(  param1,  param2,  param3, out  record);
         }
     }
 }

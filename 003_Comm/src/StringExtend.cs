@@ -236,7 +236,7 @@ namespace Comm
             // "[Name] [nvarchar]  (50)   NOT NULL ,".
             fillName.Append(string.Concat("[", columnInfo.ColumnsName, "] [",
                        columnInfo.ColomnsType, "] "));
-            if (columnInfo.IsIDENTITY && columnInfo.TypeLength == "Int")
+            if (columnInfo.IsIDENTITY && columnInfo.ColomnsType == SqlDbType.Int)
             {
                 fillName.Append(" IDENTITY(1,1) ");
             }
