@@ -210,8 +210,8 @@ namespace SimpleDBToolVersionUp
             // already be filled.
             _read = new Read(ConnStr(2));
             List<Table> tables = _read.ReadTables();
-            listBoxTables.DataSource = tables;
             listBoxTables.DisplayMember = "TableName";
+            listBoxTables.DataSource = tables;
         }
         /// <summary>
         /// 绑定库
@@ -221,8 +221,10 @@ namespace SimpleDBToolVersionUp
             // Flag 1 gives master for SqlServer, the database the list of databases is read from.
             _read = new Read(ConnStr(1));
             List<DataBase> dbs = _read.ReadDB();
-            listBoxDBS.DataSource = dbs;
+            // DisplayMember is set first: binding raises SelectedIndexChanged, and its handler reads
+            // the item's display text as the database name.
             listBoxDBS.DisplayMember = "DBName";
+            listBoxDBS.DataSource = dbs;
         }
 
         /// <summary>
@@ -233,11 +235,11 @@ namespace SimpleDBToolVersionUp
             bool b = false;
             //登录验证
             LoginEnum _login = LoginEnum.Success;
-            // The test always uses master and DBVersion.SQL2000, whatever type is chosen in the
-            // combo box.
+            // The test always uses master and DBVersion.SqlServer2000, whatever type is chosen in
+            // the combo box.
             ServiceInfo service = new ServiceInfo();
             service.DBName = "master";
-            service.DBVersionInfo = DBVersion.SQL2000;
+            service.DBVersionInfo = DBVersion.SqlServer2000;
             string str = listBoxServer.Text;
             // This needs a selected entry with three ';'-separated parts. Otherwise reading index
             // 1 or 2 throws.
@@ -264,15 +266,15 @@ namespace SimpleDBToolVersionUp
                             b = true;
                             #endregion
                             break;
-                        case LoginEnum.NotTrust:
+                        case LoginEnum.Fail:
                             #region Windows身份验证失败
                             FormBase.Alert("用户" + service.UserName + "登录失败。该用户与可信 SQL Server 连接无关联。");
                             #endregion
                             break;
-                        case LoginEnum.PasswordError:
+                        case LoginEnum.UserOrPwdError:
                             FormBase.Alert("用户 '" + service.UserName + "' 登录失败。");
                             break;
-                        case LoginEnum.ConnectError:
+                        case LoginEnum.UnKnow:
                             FormBase.Alert("请确定sqlserver已安装或者数据库服务已开启");
                             break;
                         default:

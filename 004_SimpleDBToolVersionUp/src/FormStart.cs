@@ -125,7 +125,7 @@ namespace SimpleDBToolVersionUp
                     // created with.
                     if (!(_frmCreateCode != null && !_frmCreateCode.IsDisposed))
                     {
-                        _frmCreateCode = new FrmCreateCode(DBCodeRange.Procedure);
+                        _frmCreateCode = new FrmCreateCode(DBCodeRange.StoredProcedures);
                         _frmCreateCode.Show();
                     }
                     else
@@ -136,7 +136,7 @@ namespace SimpleDBToolVersionUp
                 case "出生成实体":
                     if (!(_frmCreateCode != null && !_frmCreateCode.IsDisposed))
                     {
-                        _frmCreateCode = new FrmCreateCode(DBCodeRange.ModelFile);
+                        _frmCreateCode = new FrmCreateCode(DBCodeRange.Model);
                         _frmCreateCode.Show();
                     }
                     else
@@ -147,7 +147,7 @@ namespace SimpleDBToolVersionUp
                 case "出生成数据层":
                     if (!(_frmCreateCode != null && !_frmCreateCode.IsDisposed))
                     {
-                        _frmCreateCode = new FrmCreateCode(DBCodeRange.DataFile);
+                        _frmCreateCode = new FrmCreateCode(DBCodeRange.DB);
                         _frmCreateCode.Show();
                     }
                     else
@@ -158,7 +158,7 @@ namespace SimpleDBToolVersionUp
                 case "出生成业务层":
                     if (!(_frmCreateCode != null && !_frmCreateCode.IsDisposed))
                     {
-                        _frmCreateCode = new FrmCreateCode(DBCodeRange.BLLFile);
+                        _frmCreateCode = new FrmCreateCode(DBCodeRange.BLL);
                         _frmCreateCode.Show();
                     }
                     else
@@ -169,7 +169,7 @@ namespace SimpleDBToolVersionUp
                 case"出生成页面":
                     if (!(_frmCreateCode != null && !_frmCreateCode.IsDisposed))
                     {
-                        _frmCreateCode = new FrmCreateCode(DBCodeRange.PageFile);
+                        _frmCreateCode = new FrmCreateCode(DBCodeRange.WebPage);
                         _frmCreateCode.Show();
                     }
                     else
@@ -178,6 +178,8 @@ namespace SimpleDBToolVersionUp
                     }
                     break;
                 case"退出":
+                // 先收起托盘图标：Mono 下图标留到进程结束才收起，会使退出卡住或崩溃
+                notifyIcon1.Visible = false;
                 Close();
                     break;
                 default:

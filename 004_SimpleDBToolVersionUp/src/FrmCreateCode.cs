@@ -30,13 +30,13 @@ namespace SimpleDBToolVersionUp
 
             switch (FuncCodeType)
             {
-                case DBCodeRange.DAL:
+                case DBCodeRange.DB:
                     panelDB.Visible = true;
                     panelParam.Visible = true;
                     this.lblText.Text = lblText.Text + "——>DB层代码";
                     // Setting the index raises SelectedIndexChanged, which fills lblDBDesc and
-                    // FuncDBType from the first item. Only the DAL scope does this, because only
-                    // the DAL scope shows panelDB.
+                    // FuncDBType from the first item. Only the DB scope does this, because only
+                    // the DB scope shows panelDB.
                     comboxDBType.SelectedIndex = 0;
                     break;
                 case DBCodeRange.BLL:
@@ -47,7 +47,7 @@ namespace SimpleDBToolVersionUp
                     panelDB.Visible = false;
                     this.lblText.Text = lblText.Text + "——>Model层代码";
                     break;
-                case DBCodeRange.Procedure:
+                case DBCodeRange.StoredProcedures:
                     panelParam.Visible = false;
                     panelDB.Visible = false;
                     this.lblText.Text = lblText.Text + "——>存储过程代码";
@@ -77,8 +77,8 @@ namespace SimpleDBToolVersionUp
             string nameSpace = txtNameSpace.Text.Trim();
 
             // The checks run in sequence, so the last checked button wins. If the "无" button is
-            // selected, FuncParam stays CreateRange.Null.
-            FuncParam = CreateRange.Null;
+            // selected, FuncParam stays CreateRange.None.
+            FuncParam = CreateRange.None;
             if (rbtnSingleDB.Checked)
                 FuncParam = CreateRange.SingleDB;
             if (rbtnSingleTable.Checked)
@@ -120,7 +120,7 @@ namespace SimpleDBToolVersionUp
 
             switch (FuncCodeType)
             {
-                case DBCodeRange.DAL:
+                case DBCodeRange.DB:
                     // The DAL style is read again from the combo text at click time rather than
                     // trusted from SelectedIndexChanged. These strings must match the designer's
                     // comboxDBType items exactly. Text that matches none of them leaves FuncDBType
@@ -128,22 +128,22 @@ namespace SimpleDBToolVersionUp
                     switch (comboxDBType.Text.ToString())
                     {
                         case "普通SQL":
-                            FuncDBType = DBFuntionType.AdoSQLStatment;
+                            FuncDBType = DBFuntionType.CommSqlStatement;
                             break;
                         case "普通Param":
-                            FuncDBType = DBFuntionType.AdoSQLCommondNParameter;
+                            FuncDBType = DBFuntionType.CommSqlParam;
                             break;
                         case "普通Proc":
-                            FuncDBType = DBFuntionType.AdoProcedure;
+                            FuncDBType = DBFuntionType.CommSqlProcedures;
                             break;
                         case "企业库SQL":
-                            FuncDBType = DBFuntionType.DBSQLStatment;
+                            FuncDBType = DBFuntionType.BusSqlStatement;
                             break;
                         case "企业库Param":
-                            FuncDBType = DBFuntionType.DBSQLCommondNParameter;
+                            FuncDBType = DBFuntionType.BusSqlParam;
                             break;
                         case "企业库Proc":
-                            FuncDBType = DBFuntionType.DBProcedure;
+                            FuncDBType = DBFuntionType.BusSqlProcedures;
                             break;
                         default:
                             break;
@@ -156,7 +156,7 @@ namespace SimpleDBToolVersionUp
                 case DBCodeRange.Model:
                     code = read.WriteModel(uc.DBName, uc.SelectTables);
                     break;
-                case DBCodeRange.Procedure:
+                case DBCodeRange.StoredProcedures:
                     code = read.WriteProcedute(uc.DBName, uc.SelectTables);
                     break;
                 default:
@@ -178,27 +178,27 @@ namespace SimpleDBToolVersionUp
             {
                 case "普通SQL":
                     lblDBDesc.Text = "ADO sql语句拼接";
-                    FuncDBType = DBFuntionType.AdoSQLStatment;
+                    FuncDBType = DBFuntionType.CommSqlStatement;
                     break;
                 case "普通Param":
                     lblDBDesc.Text = "ADO sqlparameter方式";
-                    FuncDBType = DBFuntionType.AdoSQLCommondNParameter;
+                    FuncDBType = DBFuntionType.CommSqlParam;
                     break;
                 case "普通Proc":
                     lblDBDesc.Text = "ADO sql存储过程";
-                    FuncDBType = DBFuntionType.AdoProcedure;
+                    FuncDBType = DBFuntionType.CommSqlProcedures;
                     break;
                 case "企业库SQL":
                     lblDBDesc.Text = "企业库 sql语句拼接";
-                    FuncDBType = DBFuntionType.DBSQLStatment;
+                    FuncDBType = DBFuntionType.BusSqlStatement;
                     break;
                 case "企业库Param":
                     lblDBDesc.Text = "企业库 sqlparameter方式";
-                    FuncDBType = DBFuntionType.DBSQLCommondNParameter;
+                    FuncDBType = DBFuntionType.BusSqlParam;
                     break;
                 case "企业库Proc":
                     lblDBDesc.Text = "企业库 sql存储过程";
-                    FuncDBType = DBFuntionType.DBProcedure;
+                    FuncDBType = DBFuntionType.BusSqlProcedures;
                     break;
                 default:
                     break;

@@ -15,6 +15,8 @@ namespace SimpleDBToolVersionUp
             // window is created.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            //读取配置文件里的 log4net 设置
+            Comm.Log.SetConfig();
             Application.Run(new FormStart());
         }
     }
