@@ -1,5 +1,6 @@
 // Translation through Comm.Google against the stand-in web server (stubs/WebStandIn), which must
 // be running beforehand and reached via http_proxy; expected words come from its words.tsv.
+// Google calls HttpUtility, so each test body runs in its own AppDomain (see OwnDomain).
 using System.Linq;
 using Comm;
 using Xunit;
@@ -10,6 +11,11 @@ namespace SimpleDBToolVersionUp.Tests
     {
         [Fact]
         public void ZHCNToENTranslatesWordByWordAndPassesUnknownWordsThrough()
+        {
+            OwnDomain.Run(ZHCNToEN);
+        }
+
+        static void ZHCNToEN()
         {
             var list = new Google().ZHCNToEN("你好 数据库表 苹果");
 
@@ -23,6 +29,11 @@ namespace SimpleDBToolVersionUp.Tests
 
         [Fact]
         public void ENToZHCNTranslatesWordByWordAndPassesUnknownWordsThrough()
+        {
+            OwnDomain.Run(ENToZHCN);
+        }
+
+        static void ENToZHCN()
         {
             var list = new Google().ENToZHCN("hello user name xyzzy");
 
