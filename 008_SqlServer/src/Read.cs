@@ -222,9 +222,9 @@ ORDER BY c.column_id";
                 string name = "[" + table.TableName + "]";
                 List<Column> keys = Keys(table);
                 List<Column> inserts = table.ColumnsInfo.FindAll(c => !c.IsIDENTITY);
-                List<Column> updates = table.ColumnsInfo.FindAll(c => !c.IsIDENTITY && !keys.Contains(c));
+                List<Column> sets = table.ColumnsInfo.FindAll(c => !c.IsIDENTITY && !keys.Contains(c));
+                List<Column> updates = new List<Column>(sets);
                 updates.AddRange(keys);
-                List<Column> sets = updates.FindAll(c => !keys.Contains(c));
                 string key = keys[0].ColumnsName;
                 string columns = Join(table.ColumnsInfo, ",", c => "[" + c.ColumnsName + "]");
 
