@@ -157,7 +157,7 @@ ORDER BY c.column_id";
     bool Sym(string s) { if (!IsSym(s)) return false; p++; return true; }
     void Expect(string s) { if (!Sym(s)) throw Syntax(); }
     bool IsName => Cur.K == TK.Ident || (Cur.K == TK.Word && !Reserved.Contains(Cur.V));
-    string Ident() => IsName ? t[p++].V : throw Syntax();
+    string Ident() => !IsName ? throw Syntax() : Cur.V != "" ? t[p++].V : throw new SqlError(1038, "An object or column name is missing or empty. For SELECT INTO statements, verify each column has a name. For other statements, look for empty alias names. Aliases defined as \"\" or [] are not allowed. Change the alias to a valid name.", 15);
     bool AtStatementEnd => Cur.K == TK.End || IsSym(";") || Starters.Any(k => IsKw(k));
     SqlError Syntax() { var k = Cur.K == TK.End && p > 0 ? t[p - 1] : Cur; return new SqlError(102, $"Incorrect syntax near '{src[k.S..k.E]}'."); }
 

@@ -82,6 +82,9 @@ namespace SimpleDBToolVersionUp.Tests
             using (FrmCreateDB frm = new FrmCreateDB())
             {
                 Ui.Connect(frm, 0, "master");
+                int count = new BLL.Read(DataLayerTests.Master).ReadDB().Count;
+                Assert.False(frm.CreateDB(""));
+                Assert.Equal(count, new BLL.Read(DataLayerTests.Master).ReadDB().Count);
                 Ui.Get<TextBox>(frm, "txtDBName").Text = dbName;
                 Ui.Click(frm, "btnCreateDB_Click");
                 Assert.Contains(new BLL.Read(DataLayerTests.Master).ReadDB(), d => d.DBName == dbName);
