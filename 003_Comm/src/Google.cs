@@ -31,8 +31,8 @@ namespace Comm
              // sl is the source language and tl the target.
              string url = "http://translate.google.cn/translate_a/t?client=t&text=" + HttpUtility.UrlEncode(tranpara) + "&hl=zh-CN&sl=zh-CN&tl=en&multires=1&otf=1&ssel=5&tsel=5&sc=1";
              resulthtml = HttpUtils.PostAndGetHTML(url, "http://translate.google.cn", OtherParametersModel.CookieContainerMy, new Hashtable(), "GET", OtherParametersModel.UTF, OtherParametersModel.Timeout);
-             // The source language code doubles as the split marker, so only the text before its
-             // first occurrence is parsed.
+             // The quoted source language code is the split marker, so only the text before it is
+             // parsed.
              List<TranslateModel> list = FinalyWords(resulthtml, "zh-CN");
              return list;
         }
@@ -59,8 +59,11 @@ namespace Comm
         {
             List<TranslateModel> list = new List<TranslateModel>();
             string[] array = new string[0];
-            array = content.Split(new string[] { type }, StringSplitOptions.RemoveEmptyEntries);
-            string data = array[0];
+            // The code stands quoted as its own item after the parsed part, so a word that only
+            // holds its letters does not cut the data. The quote that opens it is kept as the
+            // last "]]," piece.
+            array = content.Split(new string[] { "\"" + type + "\"" }, StringSplitOptions.RemoveEmptyEntries);
+            string data = array[0] + "\"";
             int count = data.Split(new string[] { "]]," }, StringSplitOptions.RemoveEmptyEntries).Length;
             // The last "]]," piece is never read. For example, "[[a,b]],[[c,d]],x" splits into 3
             // pieces and gives 2 items.

@@ -72,7 +72,11 @@ namespace Comm
                 response = (HttpWebResponse)myReq.GetResponse();
                 response.Cookies = cc.GetCookies(myReq.RequestUri);
                 stream = response.GetResponseStream();
-                return new Bitmap(stream);
+                // 复制一份：finally 关闭流后，GDI+ 仍要用到位图背后的流
+                using (Bitmap bitmap = new Bitmap(stream))
+                {
+                    return new Bitmap(bitmap);
+                }
             }
             catch (Exception ex)
             {
@@ -155,7 +159,11 @@ namespace Comm
                 response = (HttpWebResponse)myReq.GetResponse();
                 response.Cookies = cc.GetCookies(myReq.RequestUri);
                 stream = response.GetResponseStream();
-                return new Bitmap(stream);         
+                // 复制一份：finally 关闭流后，GDI+ 仍要用到位图背后的流
+                using (Bitmap bitmap = new Bitmap(stream))
+                {
+                    return new Bitmap(bitmap);
+                }
             }
             catch (Exception ex)
             {
@@ -224,6 +232,7 @@ namespace Comm
                 myReq.Headers.Add("Accept-Language", "zh-cn");
                 myReq.Accept = "*/*";
                 myReq.Headers.Add("Accept-Encoding", "gzip, deflate");
+                myReq.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
                 if (meghod.ToUpper() != "GET")
                 {
                     Stream newStream = myReq.GetRequestStream();
@@ -233,7 +242,11 @@ namespace Comm
                 response = (HttpWebResponse)myReq.GetResponse();
                 response.Cookies = cc.GetCookies(myReq.RequestUri);
                 stream = response.GetResponseStream();
-                return new Bitmap(stream);
+                // 复制一份：finally 关闭流后，GDI+ 仍要用到位图背后的流
+                using (Bitmap bitmap = new Bitmap(stream))
+                {
+                    return new Bitmap(bitmap);
+                }
             }
             catch (Exception ex)
             {
@@ -301,9 +314,12 @@ namespace Comm
                 myReq.Referer = refererUrl;
                 myReq.CookieContainer = cc;
 
-                Stream newStream = myReq.GetRequestStream();
-                newStream.Write(btPostData, 0, btPostData.Length);
-                newStream.Close();
+                if (meghod.ToUpper() != "GET")
+                {
+                    Stream newStream = myReq.GetRequestStream();
+                    newStream.Write(btPostData, 0, btPostData.Length);
+                    newStream.Close();
+                }
 
                 response = (HttpWebResponse)myReq.GetResponse();
                 response.Cookies = cc.GetCookies(myReq.RequestUri);
@@ -374,9 +390,12 @@ namespace Comm
                 myReq.Referer = refererUrl;
                 myReq.CookieContainer = cc;
 
-                Stream newStream = myReq.GetRequestStream();
-                newStream.Write(btPostData, 0, btPostData.Length);
-                newStream.Close();
+                if (meghod.ToUpper() != "GET")
+                {
+                    Stream newStream = myReq.GetRequestStream();
+                    newStream.Write(btPostData, 0, btPostData.Length);
+                    newStream.Close();
+                }
 
                 response = (HttpWebResponse)myReq.GetResponse();
                 response.Cookies = cc.GetCookies(myReq.RequestUri);
@@ -918,6 +937,7 @@ namespace Comm
                 myReq.Headers.Add("UA-CPU", "x86");
                 myReq.Headers.Add("Accept-Language", "zh-cn");
                 myReq.Headers.Add("Accept-Encoding", "gzip, deflate");
+                myReq.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
                 myReq.UserAgent = "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 5.1; SV1; .NET CLR 2.0.1124)";
                 myReq.Referer = refererUrl;
                 
@@ -1580,7 +1600,7 @@ namespace Comm
 
                 byte[] dstBytes = Encoding.Convert(srcEncoding, dstEncoding, srcBytes);
 
-                string result = Encoding.GetEncoding("GBK").GetString(dstBytes);
+                string result = dstEncoding.GetString(dstBytes);
                 return result;
 
             }
@@ -1800,7 +1820,8 @@ namespace Comm
             }
             catch (Exception ex)
             {
-                temp = ex.ToString();
+                // 请求失败返回null，不把异常文字当作页面内容
+                temp = null;
             }
             finally
             {
@@ -1984,6 +2005,7 @@ namespace Comm
 
                 myReq.Accept = "image/gif, image/x-xbitmap, image/jpeg, image/pjpeg, application/vnd.ms-excel, application/vnd.ms-powerpoint, application/msword, application/x-ms-application, application/x-ms-xbap, application/vnd.ms-xpsdocument, application/xaml+xml, */*";
                 myReq.Headers[HttpRequestHeader.AcceptEncoding] = "gzip, deflate";
+                myReq.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
                 myReq.Headers[HttpRequestHeader.AcceptLanguage] = "zh-cn";
                 myReq.UserAgent = "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 5.1; SV1; .NET CLR 2.0.1124)";
                 SetHeaderValue(myReq.Headers, "Connection", "Keep-Alive");

@@ -100,7 +100,7 @@ namespace Comm
             if (loginfo.IsInfoEnabled)
             {
                 // Prefixes the local time. A null msg adds nothing after the label.
-                loginfo.Info("时间:" + DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss") + "信息:" + msg);
+                loginfo.Info("时间:" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "信息:" + msg);
                
 
             }

@@ -141,13 +141,17 @@ namespace Comm
         /// <returns></returns>
         private static PropertyInfo[] GetProperties(Type type)
         {
-            // Each type's properties are computed on the first request and reused after that.
-            if (!_cache.ContainsKey(type))
+            // Each type's properties are computed on the first request and reused after that;
+            // the lock keeps concurrent first requests from writing the dictionary at once.
+            lock (_cache)
             {
-                _cache.Add(type, type.GetProperties());
-            }
+                if (!_cache.ContainsKey(type))
+                {
+                    _cache.Add(type, type.GetProperties());
+                }
 
-            return _cache[type];
+                return _cache[type];
+            }
         }
         /// <summary>
         /// Convert a List {T} to a DataTable.
@@ -215,7 +219,7 @@ namespace Comm
             {
                 //使用泛型,检查此类型是否原始，如果是原始类型，
                 //     如Int,String等简单类型,则用  ShredPrimitive函数处理
-                if (typeof(T).IsPrimitive)
+                if (typeof(T).IsPrimitive || typeof(T) == typeof(string))
                 {
                     return ShredPrimitive(source, table, options);
                 }

@@ -35,8 +35,8 @@ namespace Comm
                 // becomes "ab" while "a<b" is kept.
                 strText = Regex.Replace(strText, " <", @"", RegexOptions.IgnoreCase);
                 strText = Regex.Replace(strText, "> ", @"", RegexOptions.IgnoreCase);
-                strText = Regex.Replace(strText, "\n", "", RegexOptions.IgnoreCase);
                 strText = Regex.Replace(strText, "\r\n", "", RegexOptions.IgnoreCase);
+                strText = Regex.Replace(strText, "\n", "", RegexOptions.IgnoreCase);
                 // Keywords are removed case-insensitively and anywhere they occur, including
                 // inside longer words.
                 strText = Regex.Replace(strText, "select", "", RegexOptions.IgnoreCase);
@@ -63,10 +63,11 @@ namespace Comm
         {
             string strText = "";
 
-            // Null input reports false; the first match found returns true.
+            // Null input reports false; the first match found returns true. Keywords are found
+            // whatever their case, as the filter removes them.
             if (text != null)
             {
-                strText = text.ToString();
+                strText = text.ToString().ToLowerInvariant();
                 if (strText.IndexOf(",") > -1)
                 {
                     return true;
@@ -136,6 +137,10 @@ namespace Comm
                     return true;
                 }
                 if (strText.IndexOf("delcare") > -1)
+                {
+                    return true;
+                }
+                if (strText.IndexOf("declare") > -1)
                 {
                     return true;
                 }

@@ -141,11 +141,12 @@ namespace SimpleDBToolVersionUp
             string ip = "";
             string username = "";
             string pwd = "";
-            // With no server selected this only shows an alert and carries on, so the string below
-            // is still built, with empty ip, user name and password.
+            // With no server selected this shows an alert and gives an empty string, and the
+            // callers connect to nothing.
             if (listBoxServer.SelectedItem == null)
             {
                 FormBase.Alert("请选择要连接的服务器");
+                return "";
             }
             else
             {
@@ -165,9 +166,9 @@ namespace SimpleDBToolVersionUp
             // Excel and Access fall to default, so the result is an empty string for them.
             switch (comboBoxDBType.Text)
             {
-                // SqlServer2000 always targets master, whatever flag is passed.
+                // SqlServer2000 targets master, or with flag 2 the chosen database, as SqlServer does.
                 case "SqlServer2000":
-                    connString = "server=" + ip + ";uid=" + username + ";pwd=" + pwd + ";database=master";
+                    connString = "server=" + ip + ";uid=" + username + ";pwd=" + pwd + ";database=" + (flag == 2 && listBoxDBS.Text.Trim() != "" ? listBoxDBS.Text.Trim() : "master");
                     break;
                 case "SqlServer":
                     dbname = "master";
@@ -207,8 +208,13 @@ namespace SimpleDBToolVersionUp
         private void BindTables()
         {
             // Flag 2 makes the table list follow the current text of listBoxDBS, so that list must
-            // already be filled.
-            _read = new Read(ConnStr(2));
+            // already be filled. With no server selected the list stays as it is.
+            string connStr = ConnStr(2);
+            if (connStr == "")
+            {
+                return;
+            }
+            _read = new Read(connStr);
             List<Table> tables = _read.ReadTables();
             listBoxTables.DisplayMember = "TableName";
             listBoxTables.DataSource = tables;
@@ -219,7 +225,13 @@ namespace SimpleDBToolVersionUp
         private void BindDB()
         {
             // Flag 1 gives master for SqlServer, the database the list of databases is read from.
-            _read = new Read(ConnStr(1));
+            // With no server selected the list stays as it is.
+            string connStr = ConnStr(1);
+            if (connStr == "")
+            {
+                return;
+            }
+            _read = new Read(connStr);
             List<DataBase> dbs = _read.ReadDB();
             // DisplayMember is set first: binding raises SelectedIndexChanged, and its handler reads
             // the item's display text as the database name.
@@ -240,9 +252,14 @@ namespace SimpleDBToolVersionUp
             ServiceInfo service = new ServiceInfo();
             service.DBName = "master";
             service.DBVersionInfo = DBVersion.SqlServer2000;
+            // With no server selected there is nothing to test.
+            if (listBoxServer.SelectedItem == null)
+            {
+                FormBase.Alert("请选择要连接的服务器");
+                return b;
+            }
             string str = listBoxServer.Text;
-            // This needs a selected entry with three ';'-separated parts. Otherwise reading index
-            // 1 or 2 throws.
+            // The entry has three ';'-separated parts.
             string[] server = str.Split(';');
             service.PassWord = server[2];
             service.ServicesIP = server[0];
@@ -388,6 +405,11 @@ namespace SimpleDBToolVersionUp
         /// <param name="e"></param>
         private void btnLtoROne_Click(object sender, EventArgs e)
         {
+            // Nothing to add while no table is selected.
+            if (listBoxTables.SelectedItem == null)
+            {
+                return;
+            }
             // SelectTables can be null after the remove-all button, so it is created again here.
             if (SelectTables == null)
             {
@@ -415,8 +437,6 @@ namespace SimpleDBToolVersionUp
             }
             else
             {
-                // This assumes a table is selected. A null SelectedItem fails on the TableName
-                // access.
                 listSelectBox.Items.Insert(listSelectBox.Items.Count, listBoxTables.SelectedItem);
                 SelectTables.Add(((Table)listBoxTables.SelectedItem).TableName);
             }

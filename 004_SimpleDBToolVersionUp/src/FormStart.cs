@@ -121,9 +121,9 @@ namespace SimpleDBToolVersionUp
                     break;
                 case "出生成存储过程":
                     // All five code-generation entries share one window field. While one is open,
-                    // picking another entry shows that window with the DBCodeRange it was first
-                    // created with.
-                    if (!(_frmCreateCode != null && !_frmCreateCode.IsDisposed))
+                    // picking the same entry shows it again; another entry opens a new window with
+                    // its own DBCodeRange.
+                    if (!(_frmCreateCode != null && !_frmCreateCode.IsDisposed && _frmCreateCode.FuncCodeType == DBCodeRange.StoredProcedures))
                     {
                         _frmCreateCode = new FrmCreateCode(DBCodeRange.StoredProcedures);
                         _frmCreateCode.Show();
@@ -134,7 +134,7 @@ namespace SimpleDBToolVersionUp
                     }
                     break;
                 case "出生成实体":
-                    if (!(_frmCreateCode != null && !_frmCreateCode.IsDisposed))
+                    if (!(_frmCreateCode != null && !_frmCreateCode.IsDisposed && _frmCreateCode.FuncCodeType == DBCodeRange.Model))
                     {
                         _frmCreateCode = new FrmCreateCode(DBCodeRange.Model);
                         _frmCreateCode.Show();
@@ -145,7 +145,7 @@ namespace SimpleDBToolVersionUp
                     }
                     break;
                 case "出生成数据层":
-                    if (!(_frmCreateCode != null && !_frmCreateCode.IsDisposed))
+                    if (!(_frmCreateCode != null && !_frmCreateCode.IsDisposed && _frmCreateCode.FuncCodeType == DBCodeRange.DB))
                     {
                         _frmCreateCode = new FrmCreateCode(DBCodeRange.DB);
                         _frmCreateCode.Show();
@@ -156,7 +156,7 @@ namespace SimpleDBToolVersionUp
                     }
                     break;
                 case "出生成业务层":
-                    if (!(_frmCreateCode != null && !_frmCreateCode.IsDisposed))
+                    if (!(_frmCreateCode != null && !_frmCreateCode.IsDisposed && _frmCreateCode.FuncCodeType == DBCodeRange.BLL))
                     {
                         _frmCreateCode = new FrmCreateCode(DBCodeRange.BLL);
                         _frmCreateCode.Show();
@@ -167,7 +167,7 @@ namespace SimpleDBToolVersionUp
                     }
                     break;
                 case"出生成页面":
-                    if (!(_frmCreateCode != null && !_frmCreateCode.IsDisposed))
+                    if (!(_frmCreateCode != null && !_frmCreateCode.IsDisposed && _frmCreateCode.FuncCodeType == DBCodeRange.WebPage))
                     {
                         _frmCreateCode = new FrmCreateCode(DBCodeRange.WebPage);
                         _frmCreateCode.Show();

@@ -79,10 +79,12 @@ namespace SimpleDBToolVersionUp
             this.cPanel1.Controls.Add(this.radioButton1);
             this.cPanel1.Controls.Add(this.rbtnSingleDB);
             this.cPanel1.Controls.Add(this.rbtnSingleTable);
+            this.cPanel1.Controls.Add(this.cLabel1);
             this.cPanel1.Location = new System.Drawing.Point(559, 64);
             this.cPanel1.Name = "cPanel1";
             this.cPanel1.Size = new System.Drawing.Size(348, 46);
             this.cPanel1.TabIndex = 73;
+            this.cPanel1.Controls.SetChildIndex(this.cLabel1, 0);
             this.cPanel1.Controls.SetChildIndex(this.rbtnSingleTable, 0);
             this.cPanel1.Controls.SetChildIndex(this.rbtnSingleDB, 0);
             this.cPanel1.Controls.SetChildIndex(this.radioButton1, 0);

@@ -85,17 +85,17 @@ namespace SimpleDBToolVersionUp
                 FuncParam = CreateRange.SingleTable;
             if (rBtnJoinTable.Checked)
                 FuncParam = CreateRange.JoinTable;
-            // Only "SqlServer" creates a reader. The empty case and other values leave read as it
-            // was.
+            // Only "SqlServer" creates a reader. With no type chosen, or another type, nothing is
+            // generated.
             switch (uc.DbType)
             {
                 case "SqlServer":
                     read = new SqlServer.Read();
                     break;
                 case "":
-                    break;
                 default:
-                    break;
+                    FormBase.Alert("没有选择数据库类型");
+                    return;
             }
             read.NameSpace = nameSpace;
             read.ClassName = txtClassName.Text.Trim();
@@ -242,21 +242,17 @@ namespace SimpleDBToolVersionUp
             }
         }
         /// <summary>
-        /// Every click clears the box and writes the placeholder back, including over text the user
-        /// typed.
+        /// A click does what hovering does: only the placeholder is cleared, so a name can be typed
+        /// and text the user typed survives.
         /// </summary>
         private void txtNameSpace_MouseClick(object sender, MouseEventArgs e)
         {
-            txtNameSpace.Clear();
-            txtNameSpace.Focus();
-            txtNameSpace.Text = "    *N*";
+            txtNameSpace_MouseEnter(sender, e);
         }
 
         private void txtClassName_MouseClick(object sender, MouseEventArgs e)
         {
-            txtClassName.Clear();
-            txtClassName.Focus();
-            txtClassName.Text = "    *T*";
+            txtClassName_MouseEnter(sender, e);
         }
 
         private void txtFuncName_Leave(object sender, EventArgs e)
@@ -267,9 +263,7 @@ namespace SimpleDBToolVersionUp
 
         private void txtFuncName_MouseClick(object sender, MouseEventArgs e)
         {
-            txtFuncName.Clear();
-            txtFuncName.Focus();
-            txtFuncName.Text = "    *F*";
+            txtFuncName_MouseEnter(sender, e);
         }
 
         private void txtFuncName_MouseEnter(object sender, EventArgs e)

@@ -59,12 +59,40 @@ namespace SimpleDBToolVersionUp
             uc.Enabled = false;
             btnView.Enabled = false;
             CreateHtmlHandler d = new CreateHtmlHandler(CallBackRefund);
-            // Returns at once; CallBackRefund runs on a thread-pool thread and nothing waits on
-            // it.
-            IAsyncResult r = d.BeginInvoke(null,null);
-            uc.Enabled = true;
-            btnView.Enabled = true;
-            btnCreate.Enabled = true;
+            // Returns at once; CallBackRefund runs on a thread-pool thread, and CreateDone enables
+            // the controls again when it has ended.
+            IAsyncResult r = d.BeginInvoke(CreateDone, d);
+        }
+
+        /// <summary>
+        /// EndInvoke rethrows what CallBackRefund raised; it is shown, and the controls are enabled
+        /// again on the form's own thread, if the form is still open.
+        /// </summary>
+        private void CreateDone(IAsyncResult r)
+        {
+            string error = null;
+            try
+            {
+                ((CreateHtmlHandler)r.AsyncState).EndInvoke(r);
+            }
+            catch (Exception ex)
+            {
+                error = ex.Message;
+            }
+            if (!IsHandleCreated)
+            {
+                return;
+            }
+            Invoke(new MethodInvoker(delegate
+            {
+                uc.Enabled = true;
+                btnView.Enabled = true;
+                btnCreate.Enabled = true;
+                if (error != null)
+                {
+                    bxyztSkin.CForm.FormBase.Alert("生成文档失败：" + error);
+                }
+            }));
         }
     }
 }

@@ -51,9 +51,10 @@ namespace SimpleDBToolVersionUp
                                           OtherParametersModel.CookieContainerMy, new Hashtable(), "GET", OtherParametersModel.UTF,
                                           OtherParametersModel.Timeout);
                     // The patterns below use (.*?), which does not cross line breaks, so line
-                    // breaks, runs of spaces and tabs are stripped first.
+                    // breaks (CRLF or bare LF), runs of spaces and tabs are stripped first.
                     html = html
                         .Replace("\r\n", string.Empty)
+                        .Replace("\n", string.Empty)
                         .Replace("  ", string.Empty)
                         .Replace("   ", string.Empty)
                         .Replace("\t", string.Empty);
@@ -127,7 +128,9 @@ namespace SimpleDBToolVersionUp
 
         public delegate int AddHandler();
         /// <summary>
-        /// EndInvoke returns GetContent's count and rethrows any exception it raised.
+        /// EndInvoke returns GetContent's count and rethrows any exception it raised. This runs on
+        /// a thread-pool thread, so the count is shown and the button enabled again on the form's
+        /// own thread, if the form is still open.
         /// </summary>
         public void callBack(IAsyncResult asyncResult)
         {
@@ -135,8 +138,13 @@ namespace SimpleDBToolVersionUp
             AddHandler handler = (AddHandler)result.AsyncDelegate;
             List<CNBlogs> listAll = (List<CNBlogs>)asyncResult.AsyncState;
             int count = handler.EndInvoke(asyncResult);
-            MessageBox.Show("一共找到" + count + "条数据" + ",D:\\Logdemo\\Info");
-            btnDown.Enabled = true;
+            if (!IsHandleCreated)
+                return;
+            BeginInvoke(new MethodInvoker(delegate
+            {
+                MessageBox.Show("一共找到" + count + "条数据" + ",D:\\Logdemo\\Info");
+                btnDown.Enabled = true;
+            }));
         }
 
         private void btnDown_Click(object sender, System.EventArgs e)

@@ -25,7 +25,8 @@ namespace SimpleDBToolVersionUp
         {
             if (!radioButtonzte.Checked)
                 return;
-            panelContent.Controls.Clear();
+            while (panelContent.Controls.Count > 0)
+                panelContent.Controls[0].Dispose();
             ShowContent(true);
         }
 
@@ -33,7 +34,8 @@ namespace SimpleDBToolVersionUp
         {
             if (!radioButtonetz.Checked)
                 return;
-            panelContent.Controls.Clear();
+            while (panelContent.Controls.Count > 0)
+                panelContent.Controls[0].Dispose();
             ShowContent(false);
         }
 
@@ -124,8 +126,9 @@ namespace SimpleDBToolVersionUp
         {
             if (_txtContent.Equals(txtTran.Text))
             {
-                // Cleared first because ShowContent only adds controls.
-                panelContent.Controls.Clear();
+                // Cleared first, the old controls freed, because ShowContent only adds controls.
+                while (panelContent.Controls.Count > 0)
+                    panelContent.Controls[0].Dispose();
                 if (radioButtonetz.Checked)
                 {
                     ShowContent(false);

@@ -116,32 +116,30 @@ namespace XMLHelper
             // Only the first element matching "//" + partentnode is used; if none exists,
             // ChildNodes is read on null and throws.
             XmlNodeList nodeList = XMLDoc.SelectSingleNode("//" + partentnode).ChildNodes;
+            bool isedit = false;
 
             foreach (XmlNode xmlNode in nodeList)
             {
                 // The cast throws for text, comment or whitespace children, so the parent must
                 // hold only element children.
                 XmlElement elmt = (XmlElement)xmlNode;
-                if (elmt.InnerText.Equals(value))
+                // The first child with both the name and the text is the one edited.
+                if (elmt.InnerText.Equals(value) && elmt.Name == childnode)
                 {
-                    // The outer check already guarantees the InnerText match, so this condition is
-                    // always true and the name is never actually required to match.
-                    if (elmt.Name == childnode || elmt.InnerText == value)
+                    if (param != null && param.Count > 0)
                     {
-                        if (param != null && param.Count > 0)
+                        foreach (string key in param.AllKeys)
                         {
-                            foreach (string key in param.AllKeys)
-                            {
-                                elmt.SetAttribute(key, param[key]);
-                            }
+                            elmt.SetAttribute(key, param[key]);
                         }
                     }
+                    isedit = true;
                     XMLClose();
                     break;
                 }
             }
-            // Returns true whether or not any element matched.
-            return true;
+            // False when no child matched, and then nothing is saved.
+            return isedit;
         }
 
 
@@ -161,21 +159,16 @@ namespace XMLHelper
             foreach (XmlNode xmlNode in nodeList)
             {
                 XmlElement elmt = (XmlElement)xmlNode;
-                // The XPath already returns only chileNode elements, so the first one found is
-                // always taken: its text is replaced even when its id differs from param["id"],
-                // and attributes are copied only if the ids match.
-                if (elmt.Name == chileNode)
+                // The first chileNode element whose id is param["id"] gets the text and the
+                // attributes. param must not be null here; its indexer returns null for a missing
+                // "id" key, which matches only when the element also lacks an id attribute.
+                if (elmt.Name == chileNode && elmt.GetAttribute("id") == param["id"])
                 {
                     elmt.InnerText = value;
                     isedit = true;
-                    // param must not be null here; its indexer returns null for a missing "id"
-                    // key, which matches only when the element also lacks an id attribute.
-                    if (elmt.GetAttribute("id") == param["id"])
+                    foreach (string key in param.AllKeys)
                     {
-                        foreach (string key in param.AllKeys)
-                        {
-                            elmt.SetAttribute(key, param[key]);
-                        }
+                        elmt.SetAttribute(key, param[key]);
                     }
                     XMLClose();
                     break;
@@ -214,8 +207,8 @@ namespace XMLHelper
 
 
         /// <summary>
-        /// Recursive depth-first search; the first matching element at this level stops the loop,
-        /// but a match found in a deeper call does not stop this level or set byn here.
+        /// Recursive depth-first search; the first matching element, at this level or found in a
+        /// deeper call, stops the loop and sets byn.
         /// </summary>
         public bool EditNode(XmlNodeList list, string partentnode, string childnode, string value)
         {
@@ -223,6 +216,8 @@ namespace XMLHelper
             foreach (XmlNode xmlNode in list)
             {
                 //判断节点类型
+                if (xmlNode.NodeType != XmlNodeType.Element)
+                    continue;
                 XmlElement elmt = (XmlElement)xmlNode;
                 if (elmt.Name == childnode)
                 {
@@ -235,11 +230,15 @@ namespace XMLHelper
                 {
                     //当前节点有子节点时
                     XmlNodeList childList = elmt.ChildNodes;
-                    EditNode(childList, partentnode, childnode, value);
+                    if (EditNode(childList, partentnode, childnode, value))
+                    {
+                        byn = true;
+                        break;
+                    }
                 }
             }
-            // Throws if partentnode matches nothing, even after a successful edit.
-            XmlNodeList tempList = XMLDoc.SelectSingleNode("//" + partentnode).ChildNodes;
+            // Null when partentnode matches nothing.
+            XmlNodeList tempList = XMLDoc.SelectSingleNode("//" + partentnode)?.ChildNodes;
             return byn;
         }
 
@@ -256,9 +255,8 @@ namespace XMLHelper
                 XmlNode xmlNode = XMLDoc.SelectSingleNode("//" + partentnode);
                 if (xmlNode != null)
                 {
-                    // Elements are themselves named partentnode, so a result comes only when
-                    // childnode equals partentnode; then the text of the first one is returned.
-                    XmlNodeList list = XMLDoc.SelectNodes("//" + partentnode);
+                    // The childnode elements under partentnode; the text of the first one is returned.
+                    XmlNodeList list = XMLDoc.SelectNodes("//" + partentnode + "//" + childnode);
                     if (list != null)
                     {
                         foreach (XmlNode item in list)

@@ -265,12 +265,7 @@ ORDER BY c.column_id";
                 m[16] = statement ? none : Parameters(keys.GetRange(0, 1), null, bus);
                 m[23] = none;
 
-                string dal = UtilsString.DBStr;
-                for (int i = m.Length - 1; i >= 0; i--)
-                {
-                    dal = dal.Replace("{" + i + "}", m[i] ?? "\"\"");
-                }
-                code.AppendLine(dal);
+                code.AppendLine(string.Format(UtilsString.DBStr, Array.ConvertAll(m, part => (object)(part ?? "\"\""))));
             }
             return code.ToString();
         }

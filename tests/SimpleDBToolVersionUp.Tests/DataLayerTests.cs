@@ -141,6 +141,13 @@ namespace SimpleDBToolVersionUp.Tests
             Assert.Contains("new SqlParameter(\"@Name\", CustomerInfoinfo.Name)", param);
             Assert.Contains("strSql.Append(\" WHERE [Id]=@Id\")", param);
             Assert.DoesNotMatch(@"\{\d+\}", param);
+            // 模板经 string.Format 填写：换行是真的换行，方法用 strSql、结果赋给外层的 i，数据库错误照样抛出
+            Assert.DoesNotContain(@"\r\n", param);
+            Assert.DoesNotContain("{{", param);
+            Assert.DoesNotContain("(sql", param);
+            Assert.Contains("i = Convert.ToInt32(db.ExecuteScalar(strSql.ToString(), para));", param);
+            Assert.DoesNotContain("int i = db.", param);
+            Assert.Contains("throw;", param);
 
             string statement = generator.WriteDAL("SampleShop", tables, DBFuntionType.BusSqlStatement);
             Assert.Contains("object[] para = null;", statement);

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Threading;
+using System.Windows.Forms;
 using Comm;
 using Entity;
 using Xunit;
@@ -16,6 +18,49 @@ namespace SimpleDBToolVersionUp.Tests
         public void GetContentCountsEveryPageIntoTheInfoLogAndAWrongAccountFindsNothing()
         {
             OwnDomain.Run(GetContent);
+        }
+
+        /// <summary>
+        /// 下载结束的回调在线程池线程上运行；像调试器下那样检查跨线程访问控件
+        /// </summary>
+        [Fact]
+        public void DownloadCallbackEnablesTheButtonOnTheFormsThread()
+        {
+            bool check = Control.CheckForIllegalCrossThreadCalls;
+            using (AlertCloser alerts = new AlertCloser())
+            using (FrmDownCnblog frm = new FrmDownCnblog())
+            {
+                frm.Show();
+                Button button = Ui.Get<Button>(frm, "btnDown");
+                button.Enabled = false;
+                FrmDownCnblog.AddHandler handler = () => 23;
+                IAsyncResult result = handler.BeginInvoke(null, null);
+                result.AsyncWaitHandle.WaitOne();
+                Exception error = null;
+                Thread callback = new Thread(() =>
+                {
+                    try { frm.callBack(result); }
+                    catch (Exception ex) { error = ex; }
+                });
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
+                {
+                    callback.Start();
+                    callback.Join();
+                    for (int i = 0; i < 100 && !button.Enabled; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+                }
+                finally
+                {
+                    Control.CheckForIllegalCrossThreadCalls = check;
+                }
+                Assert.Null(error);
+                Assert.True(button.Enabled);
+                Assert.Equal(1, alerts.Count);
+            }
         }
 
         static void GetContent()

@@ -47,6 +47,10 @@ namespace SimpleDBToolVersionUp.Tests
                 Assert.Equal(new[] { "Id:Int:True:", "Name:NVarChar:False:T" },
                     back.Select(c => $"{c.ColumnsName}:{c.ColomnsType}:{c.IsIDENTITY}:{c.IsNull}"));
             }
+
+            // 字符串与 int 一样放进 Value 列
+            DataTable names = new List<string> { "Id", "Name" }.CopyToDataTable();
+            Assert.Equal(new object[] { "Id", "Name" }, names.Rows.Cast<DataRow>().Select(r => r["Value"]));
         }
     }
 }

@@ -72,6 +72,7 @@ namespace SimpleDBToolVersionUp.Tests
             Assert.True("x; drop t".IsFilterSpecailChar());
             Assert.True("a <b".IsFilterSpecailChar());
             Assert.True("select 1".IsFilterSpecailChar());
+            Assert.True("SELECT 1".IsFilterSpecailChar());
             Assert.False("a<b plain".IsFilterSpecailChar());
             Assert.False(((string)null).IsFilterSpecailChar());
         }

@@ -43,6 +43,12 @@ namespace SimpleDBToolVersionUp.Tests
             Assert.StartsWith("名词,用户", list[2].Value);
             Assert.Contains("名称", list[2].Value.Split(','));
             Assert.DoesNotContain(list.Skip(1), item => item.Value.Contains("xyzzy"));
+
+            // 含有 "en" 字母的词不会截断结果
+            var green = new Google().ENToZHCN("hello green");
+            Assert.Equal("你好 green", green[0].Name);
+            Assert.Equal(2, green.Count);
+            Assert.StartsWith("感叹词,你好", green[1].Value);
         }
     }
 }

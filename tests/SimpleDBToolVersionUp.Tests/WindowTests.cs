@@ -63,6 +63,30 @@ namespace SimpleDBToolVersionUp.Tests
                 Assert.Contains("Initial Catalog=SampleShop", uc.SelectConnStr);
                 Assert.Equal(new[] { "Customer", "OrderItem", "Product" },
                     new List<object>(ToArray(uc.listBoxTables.Items)).ConvertAll(t => ((Table)t).TableName));
+
+                // SqlServer2000 的连接串同样跟着选中的库
+                Ui.Get<ComboBox>(uc, "comboBoxDBType").SelectedItem = "SqlServer2000";
+                ListBox dbs = Ui.Get<ListBox>(uc, "listBoxDBS");
+                dbs.SelectedIndex = dbs.FindStringExact("master");
+                dbs.SelectedIndex = dbs.FindStringExact("SampleShop");
+                Assert.EndsWith("database=SampleShop", uc.SelectConnStr);
+                Assert.Equal(3, uc.listBoxTables.Items.Count);
+            }
+        }
+
+        [Fact]
+        public void CodeWindowWithoutServerOrTypeAlertsInsteadOfFailing()
+        {
+            File.WriteAllText(Ui.ServerIp, "<root />");
+            using (AlertCloser alerts = new AlertCloser())
+            using (FrmCreateCode frm = new FrmCreateCode(DBCodeRange.Model))
+            {
+                frm.Show();
+                CurrentServiceInfo uc = Ui.Get<CurrentServiceInfo>(frm, "uc");
+                Ui.Get<ComboBox>(uc, "comboBoxDBType").SelectedItem = "SqlServer";
+                Ui.Click(frm, "btnGenerate_Click");
+                Assert.Equal(2, alerts.Count);
+                Assert.Null(uc.DbType);
             }
         }
 

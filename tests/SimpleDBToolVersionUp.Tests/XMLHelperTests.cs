@@ -37,7 +37,7 @@ namespace SimpleDBToolVersionUp.Tests
                 x.AddNode("root", "note", "hello");
                 Assert.Equal(7, x.GetMaxId());
                 Assert.Equal("hello", x.GetValue("", "note"));
-                Assert.Equal("a", x.GetValue("articleinfo", "articleinfo"));
+                Assert.Equal("a", x.GetValue("articleroot", "articleinfo"));
 
                 // AddNode saved the whole document, the attribute nodes included.
                 var saved = XDocument.Load(path).Descendants("articleinfo").ToList();
@@ -57,14 +57,31 @@ namespace SimpleDBToolVersionUp.Tests
                 var x = new XMLHelperBate(path);
                 Assert.True(x.EditNode("root", "ServiceIp", "keep", Attrs("UserName", "sa")));
                 Assert.True(x.EditNodeAttribute("root", "ServiceIp", "new", Attrs("id", "1", "PassWord", "p")));
+                Assert.True(x.EditNodeAttribute("root", "ServiceIp", "two", Attrs("id", "2")));
                 Assert.False(x.EditNodeAttribute("root", "missing", "v", Attrs("id", "1")));
 
                 var saved = XDocument.Load(path).Root.Elements("ServiceIp").ToList();
                 Assert.Equal("new", saved[0].Value);
                 Assert.Equal("p", (string)saved[0].Attribute("PassWord"));
                 Assert.Null(saved[0].Attribute("UserName"));
-                Assert.Equal("keep", saved[1].Value);
+                Assert.Equal("two", saved[1].Value);
                 Assert.Equal("sa", (string)saved[1].Attribute("UserName"));
+            }
+            finally { File.Delete(path); }
+        }
+
+        [Fact]
+        public void EditNodeInAListFindsANestedNodeBehindTextNodes()
+        {
+            string path = WriteTemp("<root><note>text</note><group><item>old</item></group><item>other</item></root>");
+            try
+            {
+                var x = new XMLHelperBate(path);
+                Assert.True(x.EditNode(x.SelectNodes("root"), "root", "item", "new"));
+                x.XMLClose();
+
+                var items = XDocument.Load(path).Descendants("item").ToList();
+                Assert.Equal(new[] { "new", "other" }, items.Select(e => e.Value));
             }
             finally { File.Delete(path); }
         }
