@@ -21,18 +21,19 @@ namespace SimpleDBToolVersionUp.Tests
         }
 
         /// <summary>
-        /// 下载结束的回调在线程池线程上运行；像调试器下那样检查跨线程访问控件
+        /// 下载结束的回调在线程池线程上运行：按钮要在窗口自己的线程上重新可用，结果框也在那里弹出
         /// </summary>
         [Fact]
         public void DownloadCallbackEnablesTheButtonOnTheFormsThread()
         {
-            bool check = Control.CheckForIllegalCrossThreadCalls;
             using (AlertCloser alerts = new AlertCloser())
             using (FrmDownCnblog frm = new FrmDownCnblog())
             {
                 frm.Show();
                 Button button = Ui.Get<Button>(frm, "btnDown");
                 button.Enabled = false;
+                Thread enabledOn = null;
+                button.EnabledChanged += delegate { if (button.Enabled) enabledOn = Thread.CurrentThread; };
                 FrmDownCnblog.AddHandler handler = () => 23;
                 IAsyncResult result = handler.BeginInvoke(null, null);
                 result.AsyncWaitHandle.WaitOne();
@@ -41,24 +42,16 @@ namespace SimpleDBToolVersionUp.Tests
                 {
                     try { frm.callBack(result); }
                     catch (Exception ex) { error = ex; }
-                });
-                Control.CheckForIllegalCrossThreadCalls = true;
-                try
+                }) { IsBackground = true };
+                callback.Start();
+                for (int i = 0; i < 100 && (enabledOn == null || alerts.Count == 0); i++)
                 {
-                    callback.Start();
-                    callback.Join();
-                    for (int i = 0; i < 100 && !button.Enabled; i++)
-                    {
-                        Application.DoEvents();
-                        Thread.Sleep(20);
-                    }
+                    Application.DoEvents();
+                    Thread.Sleep(20);
                 }
-                finally
-                {
-                    Control.CheckForIllegalCrossThreadCalls = check;
-                }
+                Assert.True(callback.Join(1000));
                 Assert.Null(error);
-                Assert.True(button.Enabled);
+                Assert.Same(Thread.CurrentThread, enabledOn);
                 Assert.Equal(1, alerts.Count);
             }
         }

@@ -3,6 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using Xunit;
+
+// 窗口测试共用 Mono 的一个 X11 连接：一个线程上的模态消息框会禁用另一线程的窗口，所以测试依次运行
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace SimpleDBToolVersionUp.Tests
 {
