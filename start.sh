@@ -1,11 +1,11 @@
 #!/usr/bin/env bash
 # 启动程序：需要时先编译，启动替身（stubs/standins.sh：SQL Server 替身、网站替身；stubs/explorer.exe），
-# 再用 Mono 运行 004_SimpleDBToolVersionUp/bin/Debug/net48/SimpleDBToolVersionUp.exe。
+# 再用 Mono 运行 SimpleDBToolVersionUp/bin/Debug/net48/SimpleDBToolVersionUp.exe。
 # 没有桌面（没有 DISPLAY）时在 Xvfb 里运行，用 trayer 作系统托盘，托盘图标的右键菜单可以打开。
 # 程序退出时停止这里启动的替身、trayer 和 Xvfb。
 set -u
 root="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
-bin="$root/004_SimpleDBToolVersionUp/bin/Debug/net48"
+bin="$root/SimpleDBToolVersionUp/bin/Debug/net48"
 tmp="$(mktemp -d)"
 pids=()
 
