@@ -46,16 +46,16 @@ namespace BLL
         /// <summary>
         /// 执行sql语句并返回查询数据
         /// </summary>
-        /// <param name="param1">sql语句</param>
-        /// <param name="param2">sql参数</param>
-        /// <param name="param3">where条件</param>
+        /// <param name="sql">sql语句</param>
+        /// <param name="columnName">返回其值的列</param>
+        /// <param name="where">where条件</param>
         /// <param name="record">sql单元</param>
         /// <returns>返回数据</returns>
-        public List<string> GetData(string param1, string param2, string param3, out int  record)
+        public List<string> GetData(string sql, string columnName, string where, out int  record)
         {
             // Unlike the other methods, this builds a new SqlServer.Read on every call, and passes
             // on the connection string given to this object.
-            return new SqlServer.Read() { ConnStr = dal.ConnStr }.GetData(  param1,  param2,  param3, out  record);
+            return new SqlServer.Read() { ConnStr = dal.ConnStr }.GetData(sql, columnName, where, out record);
         }
     }
 }

@@ -26,7 +26,7 @@ namespace SimpleDBToolVersionUp
         {
 
         }
-        public   void CallBackRefund()
+        public   void CreateDocument()
         {
           
             string dbName = uc.DBName;
@@ -58,14 +58,14 @@ namespace SimpleDBToolVersionUp
             btnCreate.Enabled = false;
             uc.Enabled = false;
             btnView.Enabled = false;
-            CreateHtmlHandler d = new CreateHtmlHandler(CallBackRefund);
-            // Returns at once; CallBackRefund runs on a thread-pool thread, and CreateDone enables
+            CreateHtmlHandler d = new CreateHtmlHandler(CreateDocument);
+            // Returns at once; CreateDocument runs on a thread-pool thread, and CreateDone enables
             // the controls again when it has ended.
             IAsyncResult r = d.BeginInvoke(CreateDone, d);
         }
 
         /// <summary>
-        /// EndInvoke rethrows what CallBackRefund raised; it is shown, and the controls are enabled
+        /// EndInvoke rethrows what CreateDocument raised; it is shown, and the controls are enabled
         /// again on the form's own thread, if the form is still open.
         /// </summary>
         private void CreateDone(IAsyncResult r)

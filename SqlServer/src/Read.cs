@@ -131,23 +131,22 @@ ORDER BY c.column_id";
         /// <summary>
         /// 执行sql语句并返回查询数据
         /// </summary>
-        /// <param name="param1">sql语句</param>
-        /// <param name="param2">返回其值的列</param>
-        /// <param name="param3">where条件，不为空时追加</param>
+        /// <param name="sql">sql语句</param>
+        /// <param name="columnName">返回其值的列</param>
+        /// <param name="where">where条件，不为空时追加</param>
         /// <param name="record">读到的行数</param>
-        public List<string> GetData(string param1, string param2, string param3, out int record)
+        public List<string> GetData(string sql, string columnName, string where, out int record)
         {
             List<string> list = new List<string>();
-            string sql = string.IsNullOrEmpty(param3) ? param1 : param1 + " where " + param3;
             using (SqlConnection conn = new SqlConnection(ConnStr))
-            using (SqlCommand cmd = new SqlCommand(sql, conn))
+            using (SqlCommand cmd = new SqlCommand(string.IsNullOrEmpty(where) ? sql : sql + " where " + where, conn))
             {
                 conn.Open();
                 using (SqlDataReader dr = cmd.ExecuteReader())
                 {
                     while (dr.Read())
                     {
-                        list.Add(Convert.ToString(dr[param2]));
+                        list.Add(Convert.ToString(dr[columnName]));
                     }
                 }
             }
@@ -228,44 +227,44 @@ ORDER BY c.column_id";
                 string key = keys[0].ColumnsName;
                 string columns = Join(table.ColumnsInfo, ",", c => "[" + c.ColumnsName + "]");
 
-                string[] m = new string[24];
-                m[0] = FillName(NameSpace, dbName, table.TableName, "");
-                m[1] = entity + "DAL";
-                m[2] = entity;
+                string[] markers = new string[24];
+                markers[0] = FillName(NameSpace, dbName, table.TableName, "");
+                markers[1] = entity + "DAL";
+                markers[2] = entity;
                 if (procedure)
                 {
-                    m[3] = Quote(ProcName(table, FunctionEnum.Add));
-                    m[9] = Quote(ProcName(table, FunctionEnum.Edit));
-                    m[13] = Quote(ProcName(table, FunctionEnum.Delete));
-                    m[17] = Quote(ProcName(table, FunctionEnum.QueryOne));
-                    m[20] = Quote(ProcName(table, FunctionEnum.QueryList));
+                    markers[3] = Quote(ProcName(table, FunctionEnum.Add));
+                    markers[9] = Quote(ProcName(table, FunctionEnum.Edit));
+                    markers[13] = Quote(ProcName(table, FunctionEnum.Delete));
+                    markers[17] = Quote(ProcName(table, FunctionEnum.QueryOne));
+                    markers[20] = Quote(ProcName(table, FunctionEnum.QueryList));
                 }
                 else
                 {
-                    m[3] = Quote("INSERT INTO " + name + " (");
-                    m[4] = Quote(Join(inserts, ",", c => "[" + c.ColumnsName + "]"));
-                    m[5] = Quote(") VALUES (");
-                    m[6] = statement ? Quote("'\" + " + Join(inserts, " + \"','\" + ", c => info + "." + c.ColumnsName) + " + \"'")
-                                     : Quote(Join(inserts, ",", c => "@" + c.ColumnsName));
-                    m[7] = Quote(")");
-                    m[9] = Quote("UPDATE " + name + " SET ");
-                    m[10] = statement ? Quote(Join(sets, ",", c => "[" + c.ColumnsName + "]='\" + " + info + "." + c.ColumnsName + " + \"'"))
-                                      : Quote(Join(sets, ",", c => "[" + c.ColumnsName + "]=@" + c.ColumnsName));
-                    m[11] = statement ? Quote(" WHERE [" + key + "]='\" + " + info + "." + key + " + \"'")
-                                      : Quote(" WHERE [" + key + "]=@" + key);
-                    m[13] = Quote("DELETE FROM " + name);
-                    m[14] = statement ? Quote(" WHERE [" + key + "]='\" + id + \"'") : Quote(" WHERE [" + key + "]=@" + key);
-                    m[17] = Quote("SELECT " + columns + " FROM " + name);
-                    m[18] = m[14];
-                    m[20] = Quote("SELECT " + columns + " FROM " + name);
+                    markers[3] = Quote("INSERT INTO " + name + " (");
+                    markers[4] = Quote(Join(inserts, ",", c => "[" + c.ColumnsName + "]"));
+                    markers[5] = Quote(") VALUES (");
+                    markers[6] = statement ? Quote("'\" + " + Join(inserts, " + \"','\" + ", c => info + "." + c.ColumnsName) + " + \"'")
+                                           : Quote(Join(inserts, ",", c => "@" + c.ColumnsName));
+                    markers[7] = Quote(")");
+                    markers[9] = Quote("UPDATE " + name + " SET ");
+                    markers[10] = statement ? Quote(Join(sets, ",", c => "[" + c.ColumnsName + "]='\" + " + info + "." + c.ColumnsName + " + \"'"))
+                                            : Quote(Join(sets, ",", c => "[" + c.ColumnsName + "]=@" + c.ColumnsName));
+                    markers[11] = statement ? Quote(" WHERE [" + key + "]='\" + " + info + "." + key + " + \"'")
+                                            : Quote(" WHERE [" + key + "]=@" + key);
+                    markers[13] = Quote("DELETE FROM " + name);
+                    markers[14] = statement ? Quote(" WHERE [" + key + "]='\" + id + \"'") : Quote(" WHERE [" + key + "]=@" + key);
+                    markers[17] = Quote("SELECT " + columns + " FROM " + name);
+                    markers[18] = markers[14];
+                    markers[20] = Quote("SELECT " + columns + " FROM " + name);
                 }
                 string none = (bus ? "object[]" : "SqlParameter[]") + " para = null;";
-                m[8] = statement ? none : Parameters(inserts, info, bus);
-                m[12] = statement ? none : Parameters(updates, info, bus);
-                m[16] = statement ? none : Parameters(keys.GetRange(0, 1), null, bus);
-                m[23] = none;
+                markers[8] = statement ? none : Parameters(inserts, info, bus);
+                markers[12] = statement ? none : Parameters(updates, info, bus);
+                markers[16] = statement ? none : Parameters(keys.GetRange(0, 1), null, bus);
+                markers[23] = none;
 
-                code.AppendLine(string.Format(UtilsString.DBStr, Array.ConvertAll(m, part => (object)(part ?? "\"\""))));
+                code.AppendLine(string.Format(UtilsString.DBStr, Array.ConvertAll(markers, part => (object)(part ?? "\"\""))));
             }
             return code.ToString();
         }

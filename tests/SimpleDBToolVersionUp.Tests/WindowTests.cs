@@ -140,7 +140,7 @@ namespace SimpleDBToolVersionUp.Tests
             using (FrmCreateWord frm = new FrmCreateWord())
             {
                 Ui.Connect(frm, 0, "SampleShop");
-                frm.CallBackRefund();
+                frm.CreateDocument();
             }
             string customer = File.ReadAllText(Path.Combine(html, "Customer.html"));
             Assert.Contains("Email", customer);
