@@ -31,15 +31,15 @@ namespace Comm
             foreach (XmlNode xml in node)
             {
                 ServiceInfo service = new ServiceInfo();
-                service.PassWord = xml.Attributes["PassWord"].Value.ToString();
-                service.ServicesIP = xml.Attributes["ServicesIP"].Value.ToString();
-                service.UserName = xml.Attributes["UserName"].Value.ToString();
+                service.PassWord = xml.Attributes["PassWord"].Value;
+                service.ServicesIP = xml.Attributes["ServicesIP"].Value;
+                service.UserName = xml.Attributes["UserName"].Value;
                 // The element's inner text becomes DateTimeId.
                 service.DateTimeId = xml.InnerText;
                 // The parse ignores case and also accepts numeric strings. An unknown name throws
                 // ArgumentException. The raw text is kept in DBVer as well.
-                service.DBVersionInfo = (DBVersion)Enum.Parse(typeof(DBVersion), xml.Attributes["Dbversion"].Value.ToString(), true);
-                service.DBVer = xml.Attributes["Dbversion"].Value.ToString();
+                service.DBVersionInfo = (DBVersion)Enum.Parse(typeof(DBVersion), xml.Attributes["Dbversion"].Value, true);
+                service.DBVer = xml.Attributes["Dbversion"].Value;
                 entity.Add(service);
             }
             return entity;
@@ -101,8 +101,7 @@ namespace Comm
             if (iData.GetDataPresent(DataFormats.UnicodeText))
             {
 
-                string temp = (string)iData.GetData(DataFormats.UnicodeText);
-                return temp;
+                return (string)iData.GetData(DataFormats.UnicodeText);
             }
             else
             {

@@ -58,11 +58,10 @@ namespace Comm
         private List<TranslateModel> FinalyWords(string content,string type)
         {
             List<TranslateModel> list = new List<TranslateModel>();
-            string[] array = new string[0];
             // The code stands quoted as its own item after the parsed part, so a word that only
             // holds its letters does not cut the data. The quote that opens it is kept as the
             // last "]]," piece.
-            array = content.Split(new string[] { "\"" + type + "\"" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] array = content.Split(new string[] { "\"" + type + "\"" }, StringSplitOptions.RemoveEmptyEntries);
             string data = array[0] + "\"";
             int count = data.Split(new string[] { "]]," }, StringSplitOptions.RemoveEmptyEntries).Length;
             // The last "]]," piece is never read. For example, "[[a,b]],[[c,d]],x" splits into 3

@@ -67,7 +67,7 @@ namespace Comm
             // whatever their case, as the filter removes them.
             if (text != null)
             {
-                strText = text.ToString().ToLowerInvariant();
+                strText = text.ToLowerInvariant();
                 if (strText.IndexOf(",") > -1)
                 {
                     return true;

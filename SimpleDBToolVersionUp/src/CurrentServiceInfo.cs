@@ -115,8 +115,7 @@ namespace SimpleDBToolVersionUp
         /// </summary>
         private void BindConnStr()
         {
-            List<ServiceInfo> serverinfo = new List<ServiceInfo>();
-            serverinfo = CommFunctions.GetServiceIPs();
+            List<ServiceInfo> serverinfo = CommFunctions.GetServiceIPs();
             List<string> server = new List<string>();
 
             foreach (var item in serverinfo)

@@ -125,7 +125,7 @@ namespace SimpleDBToolVersionUp
                     // trusted from SelectedIndexChanged. These strings must match the designer's
                     // comboxDBType items exactly. Text that matches none of them leaves FuncDBType
                     // at its previous value.
-                    switch (comboxDBType.Text.ToString())
+                    switch (comboxDBType.Text)
                     {
                         case "普通SQL":
                             FuncDBType = DBFuntionType.CommSqlStatement;
@@ -174,7 +174,7 @@ namespace SimpleDBToolVersionUp
         }
         private void comboxDBType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            switch (comboxDBType.Text.ToString())
+            switch (comboxDBType.Text)
             {
                 case "普通SQL":
                     lblDBDesc.Text = "ADO sql语句拼接";

@@ -61,7 +61,7 @@ namespace SimpleDBToolVersionUp
             CreateHtmlHandler d = new CreateHtmlHandler(CreateDocument);
             // Returns at once; CreateDocument runs on a thread-pool thread, and CreateDone enables
             // the controls again when it has ended.
-            IAsyncResult r = d.BeginInvoke(CreateDone, d);
+            d.BeginInvoke(CreateDone, d);
         }
 
         /// <summary>

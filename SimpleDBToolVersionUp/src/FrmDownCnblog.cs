@@ -31,8 +31,7 @@ namespace SimpleDBToolVersionUp
             //登录cnblogs
             string postData = "http://passport.cnblogs.com/login.aspx?__EVENTTARGET=&__EVENTARGUMENT=&__VIEWSTATE=%2FwEPDwULLTE1MzYzODg2NzZkGAEFHl9fQ29udHJvbHNSZXF1aXJlUG9zdEJhY2tLZXlfXxYBBQtjaGtSZW1lbWJlcm1QYDyKKI9af4b67Mzq2xFaL9Bt&__EVENTVALIDATION=%2FwEWBQLWwpqPDQLyj%2FOQAgK3jsrkBALR55GJDgKC3IeGDE1m7t2mGlasoP1Hd9hLaFoI2G05&tbUserName="
                 + HttpUtility.UrlEncode("demo_user") + "&tbPassword=" + HttpUtility.UrlEncode("YOUR_PASSWORD") + "&btnLogin=" + HttpUtility.UrlEncode("登 录") + "&txtReturnUrl=" + HttpUtility.UrlEncode("http://home.cnblogs.com/wz/");
-            string sendUrl = postData;
-            html = HttpUtils.PostAndGetHTML(sendUrl, "http://home.cnblogs.com/wz/", OtherParametersModel.CookieContainerMy,
+            html = HttpUtils.PostAndGetHTML(postData, "http://home.cnblogs.com/wz/", OtherParametersModel.CookieContainerMy,
                                             new Hashtable(), "GET", OtherParametersModel.UTF, OtherParametersModel.Timeout);
             List<CNBlogs> listAll = new List<CNBlogs>();
             int index = 1;
@@ -136,7 +135,6 @@ namespace SimpleDBToolVersionUp
         {
             AsyncResult result = (AsyncResult)asyncResult;
             AddHandler handler = (AddHandler)result.AsyncDelegate;
-            List<CNBlogs> listAll = (List<CNBlogs>)asyncResult.AsyncState;
             int count = handler.EndInvoke(asyncResult);
             if (!IsHandleCreated)
                 return;
@@ -153,7 +151,7 @@ namespace SimpleDBToolVersionUp
             btnDown.Enabled = false;
             AddHandler handler = new AddHandler(GetContent);
             AsyncCallback callback = new AsyncCallback(callBack);
-            IAsyncResult result = handler.BeginInvoke(callback, null);
+            handler.BeginInvoke(callback, null);
         }
     }
     /// <summary>

@@ -49,7 +49,7 @@ namespace SimpleDBToolVersionUp
             if (txtTran.Text.Length > 0)
             {
                 Google g = new Google();
-                List<TranslateModel> lMode = new List<TranslateModel>();
+                List<TranslateModel> lMode;
                 if (type)
                     lMode = g.ZHCNToEN(txtTran.Text);
                 else

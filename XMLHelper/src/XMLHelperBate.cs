@@ -237,8 +237,6 @@ namespace XMLHelper
                     }
                 }
             }
-            // Null when partentnode matches nothing.
-            XmlNodeList tempList = XMLDoc.SelectSingleNode("//" + partentnode)?.ChildNodes;
             return byn;
         }
 
